@@ -1,0 +1,42 @@
+using System;
+using System.Threading;
+using System.Windows.Controls;
+using App.Login;
+
+public sealed partial class BusyIndicator
+{
+	private readonly HostWindow main;
+	private readonly Border msgBox;
+	private readonly TextBlock msgBoxContent;
+	public BusyIndicator(HostWindow main, Border msgBox, TextBlock msgBoxContent)
+	{
+		this.main = main;
+		this.msgBox = msgBox;
+		this.msgBoxContent = msgBoxContent;
+	}
+	public void ShowBusy(string content)
+	{
+		// Each call gets its own thread, so overlapping calls run side by side.
+		Thread thread = new Thread(new ThreadStart(new BusyIndicator.BusyContext
+		{
+			Owner = this,
+			Message = content,
+			DelayMs = 2000
+		}.ka));
+		// Background, so the process can exit without waiting for it.
+		thread.IsBackground = true;
+		thread.Start();
+	}
+	private sealed partial class BusyContext
+	{
+		public BusyIndicator Owner;
+		public string Message;
+		public int DelayMs;
+		public Action OnStart;
+		public Action OnEnd;
+		public Action OnCancel;
+		public BusyContext()
+		{
+		}
+	}
+}
