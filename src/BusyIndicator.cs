@@ -1,5 +1,6 @@
 using System;
 using System.Threading;
+using System.Windows;
 using System.Windows.Controls;
 using App.Login;
 
@@ -37,6 +38,27 @@ public sealed partial class BusyIndicator
 		public Action OnCancel;
 		public BusyContext()
 		{
+		}
+		public void ka()
+		{
+			this.OnStart = delegate
+			{
+				this.Owner.msgBoxContent.Text = this.Message;
+				this.Owner.msgBox.Visibility = Visibility.Visible;
+			};
+			this.OnEnd = delegate
+			{
+				this.Owner.msgBox.Visibility = Visibility.Collapsed;
+			};
+			if (!this.Owner.main.ug)
+			{
+				this.Owner.main.Dispatcher.Invoke(this.OnStart);
+			}
+			Thread.Sleep(this.DelayMs);
+			if (!this.Owner.main.ug)
+			{
+				this.Owner.main.Dispatcher.Invoke(this.OnEnd);
+			}
 		}
 	}
 }

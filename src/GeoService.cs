@@ -1,4 +1,4 @@
-using DownKyi.Core.Common.Config;
+using Core.Common.Config;
 using Newtonsoft.Json;
 
 public static class GeoService

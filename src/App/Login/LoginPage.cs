@@ -2,10 +2,12 @@ using System;
 using System.CodeDom.Compiler;
 using System.ComponentModel;
 using System.Diagnostics;
+using System.IO;
 using System.Threading;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
+using System.Windows.Media.Imaging;
 using Core.entity;
 
 namespace App.Login
@@ -265,11 +267,11 @@ namespace App.Login
 		}
 		private void OnLoginSucceeded()
 		{
-			this.host.uh.jt(StringLookup.ig(2140985957));
+			this.host.uh.ShowBusy(StringLookup.ig(2140985957));
 		}
 		private void OnCookieSaveFailed()
 		{
-			this.host.uh.jt(StringLookup.ig(2140985932));
+			this.host.uh.ShowBusy(StringLookup.ig(2140985932));
 		}
 		private void OnLoginDone()
 		{
@@ -279,14 +281,30 @@ namespace App.Login
 		{
 			public LoginUrl loginUrl;
 			public LoginPage page;
+			public void tu()
+			{
+				BitmapImage image = new BitmapImage();
+				image.BeginInit();
+				image.StreamSource = new MemoryStream(QRCoder.PngByteQRCodeHelper.GetQRCode(this.loginUrl.data.url, QRCoder.QRCodeGenerator.ECCLevel.Q, 10));
+				image.EndInit();
+				this.page.qrImage.Source = image;
+			}
 		}
 		private sealed partial class StatusState
 		{
 			public LoginInfo loginInfo;
+			public void tw()
+			{
+				Console.WriteLine(this.loginInfo.code);
+			}
 		}
 		private sealed partial class UrlOpener
 		{
 			public string url;
+			public void ty()
+			{
+				Process.Start(this.url);
+			}
 		}
 	}
 }
