@@ -22,6 +22,7 @@ namespace App.Login
 		private string key;
 		private HostWindow host;
 		private bool stopPolling;
+		private Thread pollThread;
 		internal Image qrImage;
 		internal Image loadingImage;
 		internal Image hoverImage;
@@ -65,24 +66,27 @@ namespace App.Login
 		}
 		/// <summary>
 		/// Clears the QR and the scanned look before starting a new poll thread. The thread is
-		/// background so it does not keep the process alive.
+		/// background so it does not keep the process alive; an older poll thread ends at its next
+		/// round.
 		/// </summary>
 		public LoginPage StartPolling()
 		{
 			this.qrImage.Source = null;
 			this.loadingImage.Visibility = Visibility.Hidden;
 			this.qrImage.Opacity = 1.0;
-			new Thread(new ThreadStart(this.PollLogin))
+			this.stopPolling = false;
+			this.pollThread = new Thread(new ThreadStart(this.PollLogin))
 			{
 				Name = StringLookup.ig(2140986860),
 				IsBackground = true
-			}.Start();
+			};
+			this.pollThread.Start();
 			return this;
 		}
 		private void OnBackClick(object sender, MouseButtonEventArgs e)
 		{
-			// The poll loop reads this only after a status reply arrives, so the thread may run
-			// one more request.
+			// The poll loop reads this after each status request, so the thread may run one more
+			// request.
 			this.stopPolling = true;
 			this.GoBack();
 		}
@@ -237,10 +241,10 @@ namespace App.Login
 						this.stopPolling = true;
 						break;
 					}
-					if (this.stopPolling)
-					{
-						break;
-					}
+				}
+				if (this.stopPolling || this.pollThread != Thread.CurrentThread)
+				{
+					break;
 				}
 			}
 			Console.WriteLine(StringLookup.ig(2140986794));
@@ -253,12 +257,12 @@ namespace App.Login
 		}
 		private void OnKeyInvalid()
 		{
-			// Same instance and key, so the page is shown again rather than replaced.
-			LoginPage.GetOrCreate(this.host, this.key).ShowInHost();
+			// Same instance and key, so the page is shown again rather than replaced, with a new QR.
+			LoginPage.GetOrCreate(this.host, this.key).StartPolling().ShowInHost();
 		}
 		private void OnKeyExpired()
 		{
-			LoginPage.GetOrCreate(this.host, this.key).ShowInHost();
+			LoginPage.GetOrCreate(this.host, this.key).StartPolling().ShowInHost();
 		}
 		private void OnScanned()
 		{
