@@ -50,12 +50,12 @@ public sealed partial class BusyIndicator
 			{
 				this.Owner.msgBox.Visibility = Visibility.Collapsed;
 			};
-			if (!this.Owner.main.ug)
+			if (!this.Owner.main.isClosing)
 			{
 				this.Owner.main.Dispatcher.Invoke(this.OnStart);
 			}
 			Thread.Sleep(this.DelayMs);
-			if (!this.Owner.main.ug)
+			if (!this.Owner.main.isClosing)
 			{
 				this.Owner.main.Dispatcher.Invoke(this.OnEnd);
 			}

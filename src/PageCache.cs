@@ -43,6 +43,6 @@ public sealed class PageCache
 	}
 	public void ShowPage(string tag)
 	{
-		this._mainWindow.un.Content = this._cachedMainPages[tag];
+		this._mainWindow.mainFrame.Content = this._cachedMainPages[tag];
 	}
 }

@@ -39,7 +39,7 @@ namespace App.Login
 		}
 		public void ShowInHost()
 		{
-			this.host.un.Content = this;
+			this.host.mainFrame.Content = this;
 		}
 		public string GetPageUri()
 		{

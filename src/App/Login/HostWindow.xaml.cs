@@ -9,16 +9,16 @@ namespace App.Login
 		/// <summary>
 		/// Set once the window is closing; the pages and the BusyIndicator skip UI work from then on.
 		/// </summary>
-		public volatile bool ug;
-		public readonly BusyIndicator uh;
+		public volatile bool isClosing;
+		public readonly BusyIndicator busyIndicator;
 		public HostWindow()
 		{
 			this.InitializeComponent();
-			this.uh = new BusyIndicator(this, this.msgBox, this.msgBoxContent);
+			this.busyIndicator = new BusyIndicator(this, this.msgBox, this.msgBoxContent);
 		}
 		protected override void OnClosing(CancelEventArgs e)
 		{
-			this.ug = true;
+			this.isClosing = true;
 			base.OnClosing(e);
 		}
 		[STAThread]

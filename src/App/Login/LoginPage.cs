@@ -49,7 +49,7 @@ namespace App.Login
 		}
 		public void ShowInHost()
 		{
-			this.host.un.Content = this;
+			this.host.mainFrame.Content = this;
 		}
 		public string GetPageUri()
 		{
@@ -160,7 +160,7 @@ namespace App.Login
 		}
 		/// <summary>
 		/// Runs off the UI thread. All UI work goes through Dispatcher.Invoke and is skipped while
-		/// host.ug is set.
+		/// host.isClosing is set.
 		/// </summary>
 		private void PollLogin()
 		{
@@ -174,14 +174,14 @@ namespace App.Login
 			}
 			if (!context.loginUrl.status)
 			{
-				if (!this.host.ug)
+				if (!this.host.isClosing)
 				{
 					base.Dispatcher.Invoke(new Action(this.OnLoginUrlFailed));
 				}
 				// Ends this thread here, so the dispatch of context.tu below is not reached.
 				Thread.CurrentThread.Abort();
 			}
-			if (!this.host.ug)
+			if (!this.host.isClosing)
 			{
 				base.Dispatcher.Invoke(new Action(context.tu));
 			}
@@ -194,7 +194,7 @@ namespace App.Login
 				state.loginInfo = Core.Login.GetLoginInfo(context.loginUrl.data.oauthKey, StringLookup.ig(2140987228));
 				if (state.loginInfo != null)
 				{
-					if (this.host.ug)
+					if (this.host.isClosing)
 					{
 						return;
 					}
@@ -202,18 +202,18 @@ namespace App.Login
 					switch (state.loginInfo.code)
 					{
 					case 0:
-						if (!this.host.ug)
+						if (!this.host.isClosing)
 						{
 							base.Dispatcher.Invoke(new Action(this.OnLoginSucceeded));
 						}
-						if (!Core.Login.SaveLoginInfoCookies(state.loginInfo.url) && !this.host.ug)
+						if (!Core.Login.SaveLoginInfoCookies(state.loginInfo.url) && !this.host.isClosing)
 						{
 							base.Dispatcher.Invoke(new Action(this.OnCookieSaveFailed));
 						}
 						this.OpenUrl(state.loginInfo.url);
 						// The success message stays up three seconds before returning.
 						Thread.Sleep(3000);
-						if (!this.host.ug)
+						if (!this.host.isClosing)
 						{
 							base.Dispatcher.Invoke(new Action(this.OnLoginDone));
 						}
@@ -221,20 +221,20 @@ namespace App.Login
 						break;
 					// Dims the QR and keeps polling.
 					case -5:
-						if (!this.host.ug)
+						if (!this.host.isClosing)
 						{
 							base.Dispatcher.Invoke(new Action(this.OnScanned));
 						}
 						break;
 					case -2:
-						if (!this.host.ug)
+						if (!this.host.isClosing)
 						{
 							base.Dispatcher.Invoke(new Action(this.OnKeyExpired));
 						}
 						this.stopPolling = true;
 						break;
 					case -1:
-						if (!this.host.ug)
+						if (!this.host.isClosing)
 						{
 							base.Dispatcher.Invoke(new Action(this.OnKeyInvalid));
 						}
@@ -271,11 +271,11 @@ namespace App.Login
 		}
 		private void OnLoginSucceeded()
 		{
-			this.host.uh.ShowBusy(StringLookup.ig(2140985957));
+			this.host.busyIndicator.ShowBusy(StringLookup.ig(2140985957));
 		}
 		private void OnCookieSaveFailed()
 		{
-			this.host.uh.ShowBusy(StringLookup.ig(2140985932));
+			this.host.busyIndicator.ShowBusy(StringLookup.ig(2140985932));
 		}
 		private void OnLoginDone()
 		{
