@@ -23,7 +23,7 @@ public sealed partial class BusyIndicator
 			Owner = this,
 			Message = content,
 			DelayMs = 2000
-		}.ka));
+		}.Run));
 		// Background, so the process can exit without waiting for it.
 		thread.IsBackground = true;
 		thread.Start();
@@ -39,7 +39,7 @@ public sealed partial class BusyIndicator
 		public BusyContext()
 		{
 		}
-		public void ka()
+		public void Run()
 		{
 			this.OnStart = delegate
 			{

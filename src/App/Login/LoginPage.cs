@@ -119,7 +119,7 @@ namespace App.Login
 			new Thread(new ThreadStart(new LoginPage.UrlOpener
 			{
 				url = url
-			}.ty)).Start();
+			}.Open)).Start();
 		}
 		[DebuggerNonUserCode, GeneratedCode("PresentationBuildTasks", "4.0.0.0")]
 		public void InitializeComponent()
@@ -178,16 +178,16 @@ namespace App.Login
 				{
 					base.Dispatcher.Invoke(new Action(this.OnLoginUrlFailed));
 				}
-				// Ends this thread here, so the dispatch of context.tu below is not reached.
+				// Ends this thread here, so the dispatch of context.ShowQrCode below is not reached.
 				Thread.CurrentThread.Abort();
 			}
 			if (!this.host.isClosing)
 			{
-				base.Dispatcher.Invoke(new Action(context.tu));
+				base.Dispatcher.Invoke(new Action(context.ShowQrCode));
 			}
 			while (true)
 			{
-				// A fresh object per round gives state.tw this round's reply.
+				// A fresh object per round gives state.PrintCode this round's reply.
 				LoginPage.StatusState state = new LoginPage.StatusState();
 				// Sleeps first, so the first status query comes one second after the QR is shown.
 				Thread.Sleep(1000);
@@ -198,7 +198,7 @@ namespace App.Login
 					{
 						return;
 					}
-					base.Dispatcher.Invoke(new Action(state.tw));
+					base.Dispatcher.Invoke(new Action(state.PrintCode));
 					switch (state.loginInfo.code)
 					{
 					case 0:
@@ -285,7 +285,7 @@ namespace App.Login
 		{
 			public LoginUrl loginUrl;
 			public LoginPage page;
-			public void tu()
+			public void ShowQrCode()
 			{
 				BitmapImage image = new BitmapImage();
 				image.BeginInit();
@@ -297,7 +297,7 @@ namespace App.Login
 		private sealed partial class StatusState
 		{
 			public LoginInfo loginInfo;
-			public void tw()
+			public void PrintCode()
 			{
 				Console.WriteLine(this.loginInfo.code);
 			}
@@ -305,7 +305,7 @@ namespace App.Login
 		private sealed partial class UrlOpener
 		{
 			public string url;
-			public void ty()
+			public void Open()
 			{
 				Process.Start(this.url);
 			}
