@@ -7,16 +7,10 @@ public static class GeoService
 	{
 		ApiResponse response = JsonConvert.DeserializeObject<ApiResponse>(Core.Utils.RequestWeb(ConfigInfo.Value.ElyHost, ConfigInfo.Value.ElyPath, ConfigInfo.Value.ElyApi, null, 3));
 		// A body that deserializes to null yields null, and so does a response without data.
-		bool flag = response == null;
-		GeoInfo result;
-		if (flag)
+		if (response == null)
 		{
-			result = null;
+			return null;
 		}
-		else
-		{
-			result = response.data;
-		}
-		return result;
+		return response.data;
 	}
 }

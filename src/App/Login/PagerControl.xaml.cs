@@ -11,8 +11,8 @@ namespace App.Login
 {
 	public sealed class PagerControl : UserControl, IComponentConnector
 	{
-		public delegate void CountChangedHandler(uint p0);
-		public delegate void IndexChangedHandler(uint p0);
+		public delegate void CountChangedHandler(uint count);
+		public delegate void IndexChangedHandler(uint index);
 		private PagerControl.IndexChangedHandler indexChanged;
 		private PagerControl.CountChangedHandler countChanged;
 		private uint current;
@@ -107,8 +107,7 @@ namespace App.Login
 		}
 		public uint GetCurrentIndex()
 		{
-			bool flag = this.current < 1u;
-			if (flag)
+			if (this.current < 1u)
 			{
 				this.current = 1u;
 			}
@@ -116,8 +115,7 @@ namespace App.Login
 		}
 		public void SetIndex(uint cur)
 		{
-			bool flag = this.Count <= 0u || (cur <= this.Count && cur >= 1u);
-			if (flag)
+			if (this.Count <= 0u || (cur <= this.Count && cur >= 1u))
 			{
 				this.current = cur;
 				this.changePageNumClick();
@@ -132,12 +130,10 @@ namespace App.Login
 			}
 			set
 			{
-				bool flag = value >= this.GetCurrentIndex() && value >= 1u;
-				if (flag)
+				if (value >= this.GetCurrentIndex() && value >= 1u)
 				{
 					this.count = value;
-					bool flag2 = this.count == 1u;
-					if (flag2)
+					if (this.count == 1u)
 					{
 						base.Visibility = Visibility.Hidden;
 					}
@@ -194,8 +190,7 @@ namespace App.Login
 			this.oneForwardText.Text = (this.GetCurrentIndex() + 1u).ToString();
 			this.twoForwardText.Text = (this.GetCurrentIndex() + 2u).ToString();
 			this.countText.Text = this.Count.ToString();
-			bool flag = this.GetCurrentIndex() == 1u;
-			if (flag)
+			if (this.GetCurrentIndex() == 1u)
 			{
 				this.previousBorder.Visibility = Visibility.Collapsed;
 				this.firstPageBorder.Visibility = Visibility.Collapsed;
@@ -205,8 +200,7 @@ namespace App.Login
 			}
 			else
 			{
-				bool flag2 = this.GetCurrentIndex() == 2u;
-				if (flag2)
+				if (this.GetCurrentIndex() == 2u)
 				{
 					this.previousBorder.Visibility = Visibility.Visible;
 					this.firstPageBorder.Visibility = Visibility.Collapsed;
@@ -216,8 +210,7 @@ namespace App.Login
 				}
 				else
 				{
-					bool flag3 = this.GetCurrentIndex() == 3u;
-					if (flag3)
+					if (this.GetCurrentIndex() == 3u)
 					{
 						this.previousBorder.Visibility = Visibility.Visible;
 						this.firstPageBorder.Visibility = Visibility.Collapsed;
@@ -227,8 +220,7 @@ namespace App.Login
 					}
 					else
 					{
-						bool flag4 = this.GetCurrentIndex() == 4u;
-						if (flag4)
+						if (this.GetCurrentIndex() == 4u)
 						{
 							this.previousBorder.Visibility = Visibility.Visible;
 							this.firstPageBorder.Visibility = Visibility.Visible;
@@ -247,8 +239,7 @@ namespace App.Login
 					}
 				}
 			}
-			bool flag5 = this.GetCurrentIndex() == this.Count;
-			if (flag5)
+			if (this.GetCurrentIndex() == this.Count)
 			{
 				this.oneForwardBorder.Visibility = Visibility.Collapsed;
 				this.twoForwardBorder.Visibility = Visibility.Collapsed;
@@ -258,8 +249,7 @@ namespace App.Login
 			}
 			else
 			{
-				bool flag6 = this.GetCurrentIndex() == this.Count - 1u;
-				if (flag6)
+				if (this.GetCurrentIndex() == this.Count - 1u)
 				{
 					this.oneForwardBorder.Visibility = Visibility.Visible;
 					this.twoForwardBorder.Visibility = Visibility.Collapsed;
@@ -269,8 +259,7 @@ namespace App.Login
 				}
 				else
 				{
-					bool flag7 = this.GetCurrentIndex() == this.Count - 2u;
-					if (flag7)
+					if (this.GetCurrentIndex() == this.Count - 2u)
 					{
 						this.oneForwardBorder.Visibility = Visibility.Visible;
 						this.twoForwardBorder.Visibility = Visibility.Visible;
@@ -280,8 +269,7 @@ namespace App.Login
 					}
 					else
 					{
-						bool flag8 = this.GetCurrentIndex() == this.Count - 3u;
-						if (flag8)
+						if (this.GetCurrentIndex() == this.Count - 3u)
 						{
 							this.oneForwardBorder.Visibility = Visibility.Visible;
 							this.twoForwardBorder.Visibility = Visibility.Visible;
@@ -304,8 +292,7 @@ namespace App.Login
 		[GeneratedCode("PresentationBuildTasks", "4.0.0.0"), DebuggerNonUserCode]
 		public void InitializeComponent()
 		{
-			bool contentLoaded = this._contentLoaded;
-			if (!contentLoaded)
+			if (!this._contentLoaded)
 			{
 				this._contentLoaded = true;
 				Uri resourceLocator = new Uri("/DownKyi;component/controls/pages/settings/pages/commonpagecontrol.xaml", UriKind.Relative);
