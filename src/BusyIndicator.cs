@@ -36,9 +36,6 @@ public sealed partial class BusyIndicator
 		public Action OnStart;
 		public Action OnEnd;
 		public Action OnCancel;
-		public BusyContext()
-		{
-		}
 		public void Run()
 		{
 			this.OnStart = delegate

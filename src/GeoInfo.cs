@@ -13,9 +13,6 @@ public sealed class GeoInfo
 	private float _longitude;
 	private string _province;
 	private long _zoneId;
-	public GeoInfo()
-	{
-	}
 	public string addr
 	{
 		get
