@@ -4,7 +4,7 @@ using System.Windows;
 using System.Windows.Controls;
 using App.Login;
 
-public sealed partial class BusyIndicator
+public sealed class BusyIndicator
 {
 	private readonly HostWindow main;
 	private readonly Border msgBox;
@@ -28,7 +28,7 @@ public sealed partial class BusyIndicator
 		thread.IsBackground = true;
 		thread.Start();
 	}
-	private sealed partial class BusyContext
+	private sealed class BusyContext
 	{
 		public BusyIndicator Owner;
 		public string Message;

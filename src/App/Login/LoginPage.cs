@@ -281,7 +281,7 @@ namespace App.Login
 		{
 			this.GoBack();
 		}
-		private sealed partial class PollContext
+		private sealed class PollContext
 		{
 			public LoginUrl loginUrl;
 			public LoginPage page;
@@ -294,7 +294,7 @@ namespace App.Login
 				this.page.qrImage.Source = image;
 			}
 		}
-		private sealed partial class StatusState
+		private sealed class StatusState
 		{
 			public LoginInfo loginInfo;
 			public void PrintCode()
@@ -302,7 +302,7 @@ namespace App.Login
 				Console.WriteLine(this.loginInfo.code);
 			}
 		}
-		private sealed partial class UrlOpener
+		private sealed class UrlOpener
 		{
 			public string url;
 			public void Open()
